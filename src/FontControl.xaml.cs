@@ -55,6 +55,7 @@ namespace Solredex.CC.FontCompleteContorl
             {
                 this.cbox_FontList.Items.Add(ff.Name); //ff.Name 字体名称
             }
+            ifc.Dispose();
 
             // The list is editable, so setting Text selects the matching item only if that family
             // name was added from the installed fonts.
@@ -73,7 +74,11 @@ namespace Solredex.CC.FontCompleteContorl
         //字体更改方法
         private void cbox_FontList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            this.m_richTextBox.FontFamily = new System.Windows.Media.FontFamily(this.cbox_FontList.SelectedItem.ToString());
+            // A typed name that matches no installed font clears the selection; the box keeps its font.
+            if (this.cbox_FontList.SelectedItem != null)
+            {
+                this.m_richTextBox.FontFamily = new System.Windows.Media.FontFamily(this.cbox_FontList.SelectedItem.ToString());
+            }
         }
         //字号设置
         private void cbox_FontSize_SelectionChanged(object sender, SelectionChangedEventArgs e)

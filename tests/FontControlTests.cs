@@ -52,6 +52,9 @@ namespace Solredex.CC.FontCompleteContorl.Tests
             string name = fonts.Items.Cast<string>().First(font => font != "宋体");
             fonts.SelectedItem = name;
             Assert.That(box.FontFamily.Source, Is.EqualTo(name));
+            fonts.Text = "No Such Font";
+            Assert.That(fonts.SelectedItem, Is.Null);
+            Assert.That(box.FontFamily.Source, Is.EqualTo(name));
         }
 
         [Test]
