@@ -142,7 +142,7 @@ namespace Solredex.CC.FontCompleteContorl
         }
 
         //字体颜色设置
-        private void bnt_Color_SelectedColorChanged(object sender, RoutedPropertyChangedEventArgs<Color> e)
+        private void ColorPicker_Color_SelectedColorChanged(object sender, RoutedPropertyChangedEventArgs<Color> e)
         {
             // The whole content is selected before the colour is applied.
             this.m_richTextBox.SelectAll();
