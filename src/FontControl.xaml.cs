@@ -146,10 +146,8 @@ namespace Solredex.CC.FontCompleteContorl
         {
             // The whole content is selected before the colour is applied.
             this.m_richTextBox.SelectAll();
-            Color color = ColorPicker_Color.SelectedColor;
 
-            // The brush is rebuilt from all four channels, so the picker's alpha is kept.
-            m_richTextBox.Foreground = new SolidColorBrush(Color.FromArgb(color.A, color.R, color.G, color.B));//设置字体颜色
+            m_richTextBox.Foreground = new SolidColorBrush(ColorPicker_Color.SelectedColor);//设置字体颜色
         }
     }
 }
