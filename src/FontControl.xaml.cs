@@ -63,12 +63,10 @@ namespace Solredex.CC.FontCompleteContorl
 
             //初始化字体格式
             this.m_richTextBox.FontFamily = new System.Windows.Media.FontFamily(cbox_FontList.Text); //为所选文本设置字体名
-            {
-                FontSizeConverter converter = new FontSizeConverter();
-                // "pt" makes the converter return device-independent pixels at 96 per inch, so
-                // 10pt becomes 10 × 96 / 72 ≈ 13.33.
-                this.m_richTextBox.FontSize = (double)converter.ConvertFromString(cbox_FontSize.SelectedItem.ToString() + "pt");
-            }
+            FontSizeConverter converter = new FontSizeConverter();
+            // "pt" makes the converter return device-independent pixels at 96 per inch, so
+            // 10pt becomes 10 × 96 / 72 ≈ 13.33.
+            this.m_richTextBox.FontSize = (double)converter.ConvertFromString(cbox_FontSize.SelectedItem.ToString() + "pt");
         }
 
         //字体更改方法
